@@ -278,10 +278,8 @@ namespace Apriory
                 //Apriori algorithm
                 List<List<Product>> previous = null;
                 List<List<Product>> AprioriRes = new List<List<Product>>();
-                // Three generations build sets of one, two and three products; with four products
-                // the set of all four is never produced, so rules with three products on the right
-                // side cannot appear.
-                for (int i = 0; i < 3; i++)
+                // Each generation builds sets one product larger, up to the set of all products.
+                for (int i = 0; i < Products.Count; i++)
                 {
                     previous = AprioriGen(previous);
                     AprioriRes.AddRange(previous);

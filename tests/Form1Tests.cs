@@ -75,5 +75,24 @@ namespace Apriory.Tests
                 Assert.Contains("Товар4 50%", Calculate(form, "0", "50")[2]);
             }
         }
+
+        [Fact]
+        public void EachProductEndsWithItsRuleOverAllThreeOthers()
+        {
+            using (var form = new Form1())
+            {
+                form.Show();
+                var columns = Calculate(form, "0", "0");
+                Assert.Equal(new List<string>
+                {
+                    "Товар2 44%", "Товар3 22%", "Товар4 66%",
+                    "Товар2, Товар3 11%", "Товар2, Товар4 22%", "Товар3, Товар4 22%",
+                    "Товар2, Товар3, Товар4 11%"
+                }, columns[0]);
+                Assert.Equal("Товар1, Товар3, Товар4 14%", columns[1][columns[1].Count - 1]);
+                Assert.Equal("Товар1, Товар2, Товар4 16%", columns[2][columns[2].Count - 1]);
+                Assert.Equal("Товар1, Товар2, Товар3 11%", columns[3][columns[3].Count - 1]);
+            }
+        }
     }
 }
