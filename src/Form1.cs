@@ -325,7 +325,7 @@ namespace Apriory
                 // by zero.
                 if (resA == 0) return 0;
                 var resB = Support(list);
-                return (double)resB / resA;
+                return resB / resA;
             }
 
             /// <summary>
