@@ -261,7 +261,6 @@ namespace Apriory
                 //Get all basic data
                 MinConf = minConf;
                 MinSupp = minSupp;
-                Products = new List<Product>();
                 // GetProduts replaces Products with a copy; if the context has no product list the
                 // object returns early with TraceResult still null, and a caller iterating it
                 // would throw.
@@ -271,7 +270,7 @@ namespace Apriory
                 Transactions = new List<List<Product>>();
                 for (int i = 0; i < ctx.GetTransactionCount(); i++)
                 {
-                    var tmp = new List<Product>();
+                    List<Product> tmp;
                     if (!ctx.GetTransaction(i, out tmp)) continue;
                     Transactions.Add(tmp);
                 }
